@@ -1,4 +1,4 @@
-// Stand-in for TextMeshPro: only the members that src/ calls.
+// Stand-in for TextMeshPro.
 using UnityEngine;
 
 namespace TMPro;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UI: only the members that src/ calls.
+// Stand-in for the Unity engine's UI.
 namespace UnityEngine.UI;
 
 public class Image : Component
