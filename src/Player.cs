@@ -20,7 +20,9 @@ public class Player : MonoBehaviour
         {
             Debug.Log("TOUCH!");
             Touch touch = Input.GetTouch(0);
-            this.transform.position = touch.position;
+            Vector3 _target = Camera.main.ScreenToWorldPoint(touch.position);
+            _target.z = 0;
+            this.transform.position = _target;
         }
         
         if (Input.GetMouseButton(0))

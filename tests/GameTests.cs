@@ -48,6 +48,13 @@ public class GameTests
     }
 
     [Fact]
+    public void Touch()
+    {
+        scene.Frame("touch 600 450");
+        Assert.Equal("(3.33, 2.50, 0.00)", scene.player.transform.position.ToString());
+    }
+
+    [Fact]
     public void Enemy()
     {
         scene.Frame("");
