@@ -94,7 +94,7 @@ public struct Color
 
     public static Color HSVToRGB(float h, float s, float v)
     {
-        float F(float n) => v - v * s * Math.Max(0, Math.Min((n + h * 6) % 6, Math.Min(4 - (n + h * 6) % 6, 1)));
+        float F(float n) { float k = (n + h * 6) % 6; return v - v * s * Math.Max(0, Math.Min(k, Math.Min(4 - k, 1))); }
         return new(F(5), F(3), F(1));
     }
 }
