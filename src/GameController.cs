@@ -49,7 +49,7 @@ public class GameController : MonoBehaviour
         score = Random.Range(0, 1000);
         
         // GetInt returns 0 when the key is missing, so the first score above zero is saved.
-        if ((PlayerPrefs.GetInt("highscore")) < score)
+        if (PlayerPrefs.GetInt("highscore") < score)
         {
             PlayerPrefs.SetInt("highscore", score);
         }
@@ -124,8 +124,7 @@ public class GameController : MonoBehaviour
         Color.RGBToHSV(gameColor, out h, out s, out v);
         // Halving saturation makes the background paler than the palette, e.g. s 0.4 becomes 0.2.
         s *= 0.5f; //Set de saturatie lager
-        Color cameraColor = Color.HSVToRGB(h, s, v);
-        Camera.main.backgroundColor = cameraColor;
+        Camera.main.backgroundColor = Color.HSVToRGB(h, s, v);
 
         // Needs the player object found in Start to carry a Player component.
         player.GetComponent<Player>().SetColor(gameColor * gameColorDarkener);
