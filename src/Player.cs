@@ -44,7 +44,7 @@ public class Player : MonoBehaviour
 
         // The main module writes through to the particle system, so setting it on this local
         // applies.
-        var _trailColor = particleTrail.main;
-        _trailColor.startColor = _color;
+        var _trailMain = particleTrail.main;
+        _trailMain.startColor = _color;
     }
 }
